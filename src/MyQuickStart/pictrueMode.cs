@@ -38,9 +38,7 @@ namespace MyQuickStart
                             br.WrapMode = WrapMode.Tile;
                             using (Graphics g = Graphics.FromImage(TargetBmp))
                             {
-                                // The rectangle is one pixel short in each direction, so the last
-                                // column and row of TargetBmp are not filled.
-                                g.FillRectangle(br, new Rectangle(0, 0, TargetBmp.Width - 1, TargetBmp.Height - 1));
+                                g.FillRectangle(br, new Rectangle(0, 0, TargetBmp.Width, TargetBmp.Height));
                             }
                         }
                         break;
