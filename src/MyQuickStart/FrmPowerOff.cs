@@ -134,7 +134,6 @@ namespace MyQuickStart
                 // The countdown thread is stopped before closing so that DoNow is not reached
                 // after the user cancels.
                 thTime.Interrupt();//中断线程
-                thTime.Abort();//终止线程
                 thTime.Join();
                 GC.Collect();//强制垃圾回收
             }

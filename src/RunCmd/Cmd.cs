@@ -17,6 +17,7 @@ namespace RunCmd
             Process p = new Process();
             p.StartInfo.FileName = "cmd.exe";
             p.StartInfo.Arguments = command;
+            p.StartInfo.WorkingDirectory = rootpath;
             // Shell execute must be off for the standard streams to be redirected.
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;
@@ -37,7 +38,7 @@ namespace RunCmd
                 string output = strm.ReadToEnd().Trim();
                 // The output echoes the typed command and ends with the prompt plus "exit". The
                 // result is the text after the first echo of the command, minus the last
-                // rootpath.Length+5 characters, so rootpath must match the prompt cmd prints.
+                // rootpath.Length+5 characters; cmd runs in rootpath, so its prompt is rootpath.
                 if (output.IndexOf(command) != -1)
                 {
                     int s = output.IndexOf(command) + command.Length;

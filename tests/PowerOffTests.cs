@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MyQuickStart.Tests
+{
+    /// <summary>
+    /// 关机、重启、注销：命令经 RunCmd.Cmd 交给 cmd.exe 替身，替身把命令记到 CMD_STUB_LOG。
+    /// </summary>
+    public class PowerOffTests : ProgramFolder
+    {
+        readonly string log = Path.GetTempFileName();
+
+        public PowerOffTests()
+        {
+            Environment.SetEnvironmentVariable("CMD_STUB_LOG", log);
+        }
+
+        static void Click(Form frm, string name)
+        {
+            ((Button)frm.Controls.Find(name, false)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void RunCmd_FromOtherWorkingDirectory_ReturnsCommandOutput()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "runcmd");
+            string other = Path.Combine(root, "other", "folder");
+            Directory.CreateDirectory(other);
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = other;
+            try
+            {
+                Assert.Equal("", new RunCmd.Cmd().RunCmd("Shutdown -r -f -t 00", root));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+            }
+        }
+
+        [Fact]
+        public void DoNow_RunsRestartCommandAtOnce()
+        {
+            var frm = new FrmPowerOff("重启");
+            frm.Show();
+            Click(frm, "btnDoNow");
+            Assert.Equal(new[] { "Shutdown -r -f -t 00" }, File.ReadAllLines(log));
+            Click(frm, "btnCancel");
+        }
+
+        [Fact]
+        public void Cancel_StopsCountdownBeforeZero()
+        {
+            var frm = new FrmPowerOff("关机");
+            frm.Show();
+            for (int i = 0; i < 30; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            var countdown = (Thread)typeof(FrmPowerOff).GetField("thTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            Click(frm, "btnCancel");
+            Assert.False(countdown.IsAlive);
+            Assert.True(frm.IsDisposed);
+            Assert.Empty(File.ReadAllLines(log));
+        }
+    }
+}
