@@ -174,7 +174,6 @@ namespace MyQuickStart
                         if (_OpacityTemp <= 0.05)
                         {
                             closed = true;
-                            Application.ExitThread();
                             break;
                         }
                     }
