@@ -151,12 +151,12 @@ namespace MyQuickStart
         /// </summary>
         private void SetBackgroundImage()
         {
-            string imagePath = wIniFiles.ReadString("QuickStartSet", "BackgroundImage", "", 500);
-            if (imagePath == "" || lvQuickStart.Width <= 0 || lvQuickStart.Height <= 0)
+            string imagePath = Path.Combine(Application.StartupPath, wIniFiles.ReadString("QuickStartSet", "BackgroundImage", "", 500));
+            if (!File.Exists(imagePath) || lvQuickStart.Width <= 0 || lvQuickStart.Height <= 0)
                 return;
             pictrueMode.FillMode fillMode = (pictrueMode.FillMode)Enum.Parse(typeof(pictrueMode.FillMode), wIniFiles.ReadString("QuickStartSet", "FillMode", "Zoom", 500));
             Bitmap targetBmp = new Bitmap(lvQuickStart.Width, lvQuickStart.Height);
-            using (Bitmap sourceBmp = new Bitmap(Path.Combine(Application.StartupPath, imagePath)))
+            using (Bitmap sourceBmp = new Bitmap(imagePath))
             {
                 new pictrueMode().Image_FillRect(sourceBmp, targetBmp, fillMode);
             }
