@@ -10,7 +10,7 @@ namespace MyQuickStart.Tests
     /// </summary>
     public abstract class ProgramFolder : IDisposable
     {
-        protected static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.ini");
+        static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.ini");
         static readonly string BuiltConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.ini");
         readonly string saved;
 

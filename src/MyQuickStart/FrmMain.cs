@@ -20,8 +20,6 @@ namespace MyQuickStart
 
         readonly IniFiles wIniFiles = new IniFiles(Application.StartupPath + "\\config.ini");
 
-        readonly HotKey.HotKeyCallBackHanlder hotKeyCallBack;
-
         bool isSystemVolumeShow = false;  // 音量窗口是否已显示
 
         int pointTimeHour = -1;  // 上次整点报时的小时
@@ -29,14 +27,13 @@ namespace MyQuickStart
         public FrmMain()
         {
             InitializeComponent();
-            hotKeyCallBack = ShowOrHide;
             LoadList();
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
         {
             // 注册配置文件中的快捷键
-            HotKey.RegistFromStr(Handle, wIniFiles.ReadString("QuickStartSet", "HotKey", "", 500), hotKeyCallBack);
+            HotKey.RegistFromStr(Handle, wIniFiles.ReadString("QuickStartSet", "HotKey", "", 500), ShowOrHide);
             SetBackgroundImage();
             tsmiAutoRun.Checked = Program.IsAutoRun("MyQuickStart");
         }
@@ -44,7 +41,7 @@ namespace MyQuickStart
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             SaveList();
-            HotKey.UnRegist(Handle, hotKeyCallBack);
+            HotKey.UnRegist(Handle, ShowOrHide);
         }
 
         /// <summary>
