@@ -52,7 +52,8 @@ namespace MyQuickStart.Tests
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            WaitFor(() => main != null && main.IsHandleCreated, 10);
+            // 主窗口的句柄建好、属于界面线程之后，OnUi 才会转到界面线程
+            WaitFor(() => main != null && main.InvokeRequired, 10);
 
             FrmSystemVolume popup = OpenFromMenu();
             var slider = (TrackBar)OnUi(() => popup.Controls.Find("tbMaster", false)[0]);
