@@ -1,6 +1,6 @@
 // 替身（stand-in）：代替 Windows 的音频设备（Core Audio）。所有 MMDevice 共用一个主音量；
-// 设置音量时在另一线程发出 OnVolumeNotification；不静音；没有播放，所以峰值为 0。
-using System.Threading;
+// 设置音量时按顺序在另一线程发出 OnVolumeNotification；不静音；没有播放，所以峰值为 0。
+using System.Threading.Tasks;
 
 namespace CoreAudioApi
 {
@@ -25,6 +25,7 @@ namespace CoreAudioApi
         private static readonly object sync = new object();
         private static float masterVolume = 0.5f;
         private static AudioEndpointVolumeNotificationDelegate notification;
+        private static Task delivery = Task.FromResult(0);
 
         public event AudioEndpointVolumeNotificationDelegate OnVolumeNotification
         {
@@ -37,23 +38,23 @@ namespace CoreAudioApi
             get { return masterVolume; }
             set
             {
-                AudioEndpointVolumeNotificationDelegate handlers;
                 lock (sync)
                 {
                     masterVolume = value;
-                    handlers = notification;
-                }
-                if (handlers == null)
-                    return;
-                var data = new AudioVolumeNotificationData(value);
-                ThreadPool.QueueUserWorkItem(_ =>
-                {
-                    // 与COM回调一样，接收方的异常不会传回设备
-                    foreach (AudioEndpointVolumeNotificationDelegate handler in handlers.GetInvocationList())
+                    AudioEndpointVolumeNotificationDelegate handlers = notification;
+                    if (handlers == null)
+                        return;
+                    var data = new AudioVolumeNotificationData(value);
+                    // 按设置的先后顺序通知
+                    delivery = delivery.ContinueWith(_ =>
                     {
-                        try { handler(data); } catch { }
-                    }
-                });
+                        // 与COM回调一样，接收方的异常不会传回设备
+                        foreach (AudioEndpointVolumeNotificationDelegate handler in handlers.GetInvocationList())
+                        {
+                            try { handler(data); } catch { }
+                        }
+                    });
+                }
             }
         }
 
