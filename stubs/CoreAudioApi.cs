@@ -66,6 +66,11 @@ namespace CoreAudioApi
 
     public class AudioMeterInformation
     {
+        public float MasterPeakValue
+        {
+            get { return 0; }
+        }
+
         public float[] PeakValues
         {
             get { return new float[2]; }

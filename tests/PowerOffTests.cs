@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,6 +42,29 @@ namespace MyQuickStart.Tests
             finally
             {
                 Environment.CurrentDirectory = saved;
+            }
+        }
+
+        [Fact]
+        public async Task RunCmd_CommandWritingMuchToStandardError_Returns()
+        {
+            // 这个 cmd.exe 先向标准错误写 100000 字节，再照常做替身的事
+            string path = Environment.GetEnvironmentVariable("PATH");
+            string stub = path.Split(':').Select(d => Path.Combine(d, "cmd.exe")).First(File.Exists);
+            string dir = Path.Combine(Path.GetTempPath(), "cmd-stderr");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "cmd.exe"), "#!/bin/sh\nhead -c 100000 /dev/zero >&2\nexec sh '" + stub + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "cmd.exe")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                var run = Task.Run(() => new RunCmd.Cmd().RunCmd("Shutdown -r -f -t 00", dir));
+                Assert.Same(run, await Task.WhenAny(run, Task.Delay(10000)));
+                Assert.Equal("", await run);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
 

@@ -70,10 +70,22 @@ namespace MyQuickStart.Tests
             Device().MasterVolumeLevelScalar = 0.75f;
             WaitFor(() => OnUi(() => slider.Value) == 75, 5);
 
-            // 最后一次改变 5 秒后淡出并关闭，主窗口的消息循环仍在
+            // 淡出中再改变音量：窗口马上恢复不透明
+            WaitFor(() => OnUi(() => popup.Opacity) < 1, 10);
+            Device().MasterVolumeLevelScalar = 0.6f;
+            WaitFor(() => OnUi(() => slider.Value == 60 && popup.Opacity == 1), 2);
+
+            // 最后一次改变 5 秒后淡出，约 4.75 秒后关闭，主窗口的消息循环仍在
+            WaitFor(() => OnUi(() => popup.Opacity) < 1, 10);
+            var fading = Stopwatch.StartNew();
             WaitFor(() => popup.IsDisposed, 20);
+            Assert.True(fading.Elapsed.TotalSeconds > 3);
             Thread.Sleep(500);
             Assert.True(ui.IsAlive);
+
+            // 关闭的窗口不再接收设备的音量通知
+            var handlers = (Delegate)typeof(AudioEndpointVolume).GetField("notification", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(popup, (handlers == null ? new Delegate[0] : handlers.GetInvocationList()).Select(h => h.Target));
             FrmSystemVolume again = OpenFromMenu();
             Assert.NotSame(popup, again);
 

@@ -85,9 +85,9 @@ namespace MyQuickStart
             // lets mouse clicks fall through to the windows underneath.
             SetWindowLong(Handle, GWL_EXSTYLE, WS_EX_LAYERED | WS_EX_TRANSPARENT);
             // Alpha 100 out of 255 applies to the whole layered window, so the clock shows partly
-            // see-through.
+            // see-through. Opacity sets the same alpha again together with the white colour key.
             SetLayeredWindowAttributes(Handle, 0, 100, LWA_ALPHA);
-            Opacity = 1;
+            Opacity = 100 / 255d;
         }
         #endregion
 
@@ -113,9 +113,10 @@ namespace MyQuickStart
         {
             StringBuilder sFilename = new StringBuilder(80);
             // Ask for the short form of the path in a buffer of at most 80 characters. The audio
-            // player is given this form, not the long path.
+            // player is given this form; if it fails or does not fit, the long path, which the
+            // player quotes.
             int re = GetShortPathName(path, sFilename, sFilename.Capacity);
-            string filepath = sFilename.ToString();
+            string filepath = re > 0 && re < sFilename.Capacity ? sFilename.ToString() : path;
             //判断是否需要播放声音
             if (wIniFiles.ReadString("TimePoint", "checkBoxTimeSound", "", 500) != "True"
                 && wIniFiles.ReadString("TimePoint", "checkBoxTimeHumanSound", "", 500) != "True")
@@ -253,6 +254,8 @@ namespace MyQuickStart
                     }
                 ));
             });
+            // A background thread does not keep the program alive after it exits.
+            th.IsBackground = true;
             th.Start();
         }
 
@@ -291,6 +294,9 @@ namespace MyQuickStart
             point.Offset(0, -1);
 
             e.Graphics.DrawString(time, font, fontBrush, point); //draws the actual clock
+            font.Dispose();
+            fontBrush.Dispose();
+            fontBrush1.Dispose();
 
 
             base.OnPaint(e);

@@ -149,7 +149,7 @@ namespace MyQuickStart
             // runs.
             try
             {
-                cBMaster.Value = (int)(device.AudioMeterInformation.PeakValues[1] * 100);
+                cBMaster.Value = (int)(device.AudioMeterInformation.MasterPeakValue * 100);
                 cBLeft.Value = (int)(device.AudioMeterInformation.PeakValues[0] * 100);
                 cBRight.Value = (int)(device.AudioMeterInformation.PeakValues[1] * 100);
             }
@@ -162,24 +162,27 @@ namespace MyQuickStart
             //当值未变化时，逐渐淡出并关闭窗口
             if (!isTBMasterValueChanged)
             {
-                // Each thread takes 0.01 off _OpacityTemp every 50 ms. From 1.0, one thread alone
-                // reaches 0.05 after about 95 steps, roughly 4.75 s.
-                closeTh = new Thread(new ThreadStart(() =>
+                // One fade thread at a time takes 0.01 off _OpacityTemp every 50 ms. From 1.0 it
+                // reaches 0.05 after about 95 steps, roughly 4.75 s, and stops when the value changes.
+                if (closeTh == null || !closeTh.IsAlive)
                 {
-
-                    while (true)
+                    closeTh = new Thread(new ThreadStart(() =>
                     {
-                        _OpacityTemp -= 0.01;
-                        Thread.Sleep(50);
-                        if (_OpacityTemp <= 0.05)
+
+                        while (!isTBMasterValueChanged)
                         {
-                            closed = true;
-                            break;
+                            _OpacityTemp -= 0.01;
+                            Thread.Sleep(50);
+                            if (_OpacityTemp <= 0.05)
+                            {
+                                closed = true;
+                                break;
+                            }
                         }
                     }
+                    ));
+                    closeTh.Start();
                 }
-                ));
-                closeTh.Start();
 
                 // The worker only changes the field. Opacity is applied here on the UI thread,
                 // once per tick.
@@ -253,6 +256,8 @@ namespace MyQuickStart
         {
             // Tells the owner the popup is gone. The owner must assign this delegate before the
             // form closes.
+            // 窗口关闭后不再接收音量变化通知
+            device.AudioEndpointVolume.OnVolumeNotification -= new AudioEndpointVolumeNotificationDelegate(AudioEndpointVolume_OnVolumeNotification);
             SystemVolumeDelegate(false);
         }
 
@@ -264,9 +269,10 @@ namespace MyQuickStart
         private void tbMaster_ValueChanged(object sender, EventArgs e)
         {
             // Disabling and then enabling timer2 restarts its 5 s countdown, so the fade starts
-            // only 5 s after the last change.
+            // only 5 s after the last change, again from full opacity.
             timer2.Enabled = false;
             isTBMasterValueChanged = true;
+            Opacity = _OpacityTemp = 1;
             TopMost = true;
             timer2.Enabled = true;
         }

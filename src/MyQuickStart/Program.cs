@@ -72,9 +72,9 @@ namespace MyQuickStart
                         // Writing an existing name overwrites it, so repeated calls leave one
                         // entry.
                         REG.SetValue(exeName, path);//加入注册表
-                        REG.Close();
                     }
                     catch { return false; }
+                    finally { REG.Close(); }
 
             }
             else
@@ -84,9 +84,9 @@ namespace MyQuickStart
                         // DeleteValue throws when the name is absent, so removing a missing entry
                         // returns false.
                         REG.DeleteValue(exeName);//删除注册表
-                        REG.Close();
                     }
                     catch { return false; }
+                    finally { REG.Close(); }
             }
             return true;
         }
@@ -98,10 +98,11 @@ namespace MyQuickStart
             {
                 bool auto = false;
                 RegistryKey loca = Registry.LocalMachine;
-                RegistryKey key = loca.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+                RegistryKey key = loca.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 // The match is exact and case-sensitive. A missing key or lack of access yields
                 // false through the catch.
                 string[] strs = key.GetValueNames();//获取注册表所有值的键名到数组中
+                key.Close();
                 foreach (string str in strs)
                 {
                     if (str == keyName) { auto = true; return auto; }

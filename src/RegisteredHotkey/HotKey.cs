@@ -58,8 +58,8 @@ namespace RegisteredHotkey
                 int modifiers = 0;
 
                 var converter = new KeysConverter();
-                // Two parts are read as a modifier plus a key. Three parts sum two modifiers, so
-                // "Ctrl+Shift+A" gives 2+4=6 with key A. Any other count uses only the first part
+                // Two parts are read as a modifier plus a key. Three parts combine two modifier
+                // flags, so "Ctrl+Shift+A" gives 2|4=6 with key A, and "Ctrl+Ctrl+A" stays 2. Any other count uses only the first part
                 // as the key.
                 if (arr.Length == 2)
                 {
@@ -72,7 +72,7 @@ namespace RegisteredHotkey
                 {
                     int modifiers1 = getkeycode(arr[0]);
                     int modifiers2 = getkeycode(arr[1]);
-                    modifiers = modifiers1 + modifiers2;
+                    modifiers = modifiers1 | modifiers2;
                     key = (Keys)converter.ConvertFromString(arr[2]);
                 }
                 else

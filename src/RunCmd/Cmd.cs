@@ -27,6 +27,9 @@ namespace RunCmd
             try
             {
                 p.Start();
+                // Standard error is read and dropped in the background, so a full error pipe
+                // cannot block cmd.
+                p.BeginErrorReadLine();
                 p.StandardInput.WriteLine(command);
                 p.StandardInput.AutoFlush = true;
                 // This waits at most one second, then sends exit. ReadToEnd returns only once cmd
