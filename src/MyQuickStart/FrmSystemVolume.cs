@@ -254,10 +254,10 @@ namespace MyQuickStart
         /// <param name="e"></param>
         private void FrmSystemVolume_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Tells the owner the popup is gone. The owner must assign this delegate before the
-            // form closes.
             // 窗口关闭后不再接收音量变化通知
             device.AudioEndpointVolume.OnVolumeNotification -= new AudioEndpointVolumeNotificationDelegate(AudioEndpointVolume_OnVolumeNotification);
+            // Tells the owner the popup is gone. The owner must assign this delegate before the
+            // form closes.
             SystemVolumeDelegate(false);
         }
 

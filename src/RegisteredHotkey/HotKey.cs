@@ -59,8 +59,8 @@ namespace RegisteredHotkey
 
                 var converter = new KeysConverter();
                 // Two parts are read as a modifier plus a key. Three parts combine two modifier
-                // flags, so "Ctrl+Shift+A" gives 2|4=6 with key A, and "Ctrl+Ctrl+A" stays 2. Any other count uses only the first part
-                // as the key.
+                // flags, so "Ctrl+Shift+A" gives 2|4=6 with key A, and "Ctrl+Ctrl+A" stays 2. Any
+                // other count uses only the first part as the key.
                 if (arr.Length == 2)
                 {
                     modifiers = getkeycode(arr[0]);
