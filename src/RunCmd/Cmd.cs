@@ -46,7 +46,6 @@ namespace RunCmd
                 {
                     int s = output.IndexOf(command) + command.Length;
                     string tmp = rootpath + ">exit";
-                    int e = output.IndexOf(tmp);
                     output = output.Substring(s, output.Length - s - tmp.Length).Trim();
                     return output;
                 }
