@@ -65,7 +65,7 @@ namespace MyQuickStart
                 REG = HKLM.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
             } //异常处理
             
-            if (started == true)
+            if (started)
             {
                     try
                     {
@@ -96,18 +96,16 @@ namespace MyQuickStart
         {
             try
             {
-                bool auto = false;
-                RegistryKey loca = Registry.LocalMachine;
-                RegistryKey key = loca.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 // The match is exact and case-sensitive. A missing key or lack of access yields
                 // false through the catch.
                 string[] strs = key.GetValueNames();//获取注册表所有值的键名到数组中
                 key.Close();
                 foreach (string str in strs)
                 {
-                    if (str == keyName) { auto = true; return auto; }
+                    if (str == keyName) { return true; }
                 }
-                return auto;
+                return false;
             }
             catch { return false; }
         }
