@@ -162,10 +162,10 @@ namespace RegisteredHotkey
         /// </summary>
         public static void UnRegist(IntPtr hWnd, HotKey.HotKeyCallBackHanlder callBack)
         {
-            foreach (KeyValuePair<int, HotKey.HotKeyCallBackHanlder> var in keymap)
+            foreach (KeyValuePair<int, HotKey.HotKeyCallBackHanlder> pair in keymap)
             {
-                if (var.Value == callBack)
-                    UnregisterHotKey(hWnd, var.Key);
+                if (pair.Value == callBack)
+                    UnregisterHotKey(hWnd, pair.Key);
             }
 
         }
