@@ -145,7 +145,7 @@ namespace MyQuickStart
                 if (wIniFiles.ReadString("TimePoint", "checkBoxTimeUnSound", "", 500) != "True")
                 {
                     //说出时间
-                    TimeModer(str);
+                    PlayTimeSound(str);
                 }
                 else
                 {
@@ -156,7 +156,7 @@ namespace MyQuickStart
                         return;
                     }
 
-                    TimeModer(str);
+                    PlayTimeSound(str);
                 }
             }
         }
@@ -164,15 +164,15 @@ namespace MyQuickStart
         /// <summary>
         /// 检查是否在时间段内
         /// </summary>
-        /// <param name="strartTime">开始时间</param>
+        /// <param name="startTime">开始时间</param>
         /// <param name="endTime">结束时间</param>
         /// <param name="timeNow">当前时间</param>
         /// <returns>bool</returns>
-        public static bool TimeSection(string strartTime, string endTime, string timeNow)
+        public static bool TimeSection(string startTime, string endTime, string timeNow)
         {
             // Convert.ToInt32 throws on an empty or non-numeric setting. The ReadString default is
             // empty, so both quiet-period settings must be filled in once the option is on.
-            int nStarttime = Convert.ToInt32(strartTime);
+            int nStarttime = Convert.ToInt32(startTime);
             int nEndtime = Convert.ToInt32(endTime);
             int nTimeNow = Convert.ToInt32(timeNow);
             // A normal range is inclusive at both ends. For example, 9 to 17 is quiet from 09
@@ -195,7 +195,7 @@ namespace MyQuickStart
         /// 播放整点报时声音  
         /// </summary>  
         /// <param name="str">小时</param>  
-        private void TimeModer(string str)
+        private void PlayTimeSound(string str)
         {
             string filepath;
             // The spoken mode looks for a per-hour file such as 08.mp3. If it is missing, the same
