@@ -20,7 +20,7 @@ namespace MyQuickStart
         public void Play()
         {
             string strReturn = "";
-            strReturn = strReturn.PadLeft(128, Convert.ToChar(" "));
+            strReturn = strReturn.PadLeft(128, ' ');
             // Closing every MCI device first means only one file plays at a time, so the fixed
             // alias "media" used by the other methods always refers to the file opened here.
             mciSendString("close all", "", 0, 0);
@@ -51,7 +51,7 @@ namespace MyQuickStart
         public void Resume()
         {
             string strReturn = "";
-            strReturn = strReturn.PadLeft(128, Convert.ToChar(" "));
+            strReturn = strReturn.PadLeft(128, ' ');
             mciSendString("resume media", strReturn, strReturn.Length, 0);
         }
 
@@ -62,8 +62,8 @@ namespace MyQuickStart
             get
             {
                 string strReturn = "";
-                strReturn = strReturn.PadLeft(128, Convert.ToChar(" "));
-                int i = mciSendString("status media length", strReturn, strReturn.Length, 0);
+                strReturn = strReturn.PadLeft(128, ' ');
+                mciSendString("status media length", strReturn, strReturn.Length, 0);
                 // An empty reply yields 0. Otherwise the number is parsed as a double and
                 // truncated to an int.
                 strReturn = strReturn.Trim();
