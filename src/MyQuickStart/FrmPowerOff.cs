@@ -129,7 +129,7 @@ namespace MyQuickStart
         private void btnCancel_Click(object sender, EventArgs e)
         {
             
-            if (null != thTime && thTime.IsAlive == true)
+            if (null != thTime && thTime.IsAlive)
             {
                 // The countdown thread is stopped before closing so that DoNow is not reached
                 // after the user cancels.
